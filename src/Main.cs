@@ -112,6 +112,7 @@ namespace Wallpaper_Engine_Viewer
                 {
                     stringBuilder.AppendLine($"目录不存在：");
                     stringBuilder.AppendLine(contentPath);
+                    MessageBox.Show(stringBuilder.ToString(), "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else
                 {
@@ -165,7 +166,7 @@ namespace Wallpaper_Engine_Viewer
                                 Tag = item.Value,
                                 BorderStyle = BorderStyle.FixedSingle,
                                 WaitOnLoad = true,
-                                Visible = item.Value.IsShow
+                                Visible = userData.ShowAll || item.Value.IsShow
                             };
                             pictureBox.ContextMenuStrip = contextMenuStrip;
                             pictureBox.MouseEnter += (object sender, EventArgs e) =>

@@ -88,6 +88,7 @@ namespace Wallpaper_Engine_Viewer.Tests
 
         [Theory]
         [InlineData(false)]
+        [InlineData(true)]
         public void GalleryShowsOneThumbnailPerWallpaperAndHidesNomediaUnlessShowAll(bool showAll)
         {
             StartMain(showAll);
