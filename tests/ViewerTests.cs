@@ -7,7 +7,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
-using Wallpaper_Engine_Viewer;
 using Wallpaper_Engine_Viewer.Utils;
 using Xunit;
 
@@ -54,12 +53,11 @@ namespace Wallpaper_Engine_Viewer.Tests
             File.WriteAllText(configFile, new JObject { ["SteamLibraryPath"] = Path.Combine(root, "lib"), ["ShowAll"] = showAll, ["DarkMode"] = true }.ToString());
         }
 
-        private Main StartMain(bool showAll = false)
+        private void StartMain(bool showAll = false)
         {
             WriteConfig(showAll);
             main = new Main();
             main.Show();
-            return main;
         }
 
         private PictureBox Thumbnail(string name)
