@@ -131,9 +131,9 @@ namespace Wallpaper_Engine_Viewer
                         var jsonObj = folder.GetJSON;
                         if (jsonObj == null) continue;
 
-                        folder.ImgPath = Path.Combine(directory, jsonObj["preview"].ToString());
-                        folder.FilePath = Path.Combine(directory, jsonObj["file"].ToString());//动态壁纸文件
-                        folder.FileType = jsonObj["type"].ToString();//类型
+                        folder.ImgPath = Path.Combine(directory, jsonObj["preview"]?.ToString() ?? "");
+                        folder.FilePath = Path.Combine(directory, jsonObj["file"]?.ToString() ?? "");//动态壁纸文件
+                        folder.FileType = jsonObj["type"]?.ToString();//类型
                         FolderDic.Add(directory, folder);
                     }
 

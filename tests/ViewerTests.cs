@@ -89,9 +89,17 @@ namespace Wallpaper_Engine_Viewer.Tests
         [InlineData(true)]
         public void GalleryShowsOneThumbnailPerWallpaperAndHidesNomediaUnlessShowAll(bool showAll)
         {
-            StartMain(showAll);
+            Directory.CreateDirectory(Path.Combine(content, "bare"));
+            File.WriteAllText(Path.Combine(content, "bare", "project.json"), "{ \"title\": \"没有预览、文件和类型\" }");
+            // 出错时 LoadImageList 弹出模态的“程序异常”对话框：到时把它关掉，由断言报告
+            using (var timer = new Timer { Interval = 3000, Enabled = true })
+            {
+                timer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(form => form.Modal).ToList().ForEach(form => form.Close());
+                StartMain(showAll);
+            }
 
-            Assert.Equal(3, main.Controls["imgPanel"].Controls.Count);
+            Assert.Equal(4, main.Controls["imgPanel"].Controls.Count);
+            Assert.True(Thumbnail("bare").Visible);
             PictureBox web = Thumbnail("web");
             Assert.Equal(Path.Combine(content, "web", "preview.png"), web.ImageLocation);
             Assert.NotNull(web.Image);
