@@ -64,7 +64,7 @@ namespace Wallpaper_Engine_Viewer
             {
                 string path = folderBrowserDialog1.SelectedPath;
                 labPath.Text = path;
-                string folder = Path.Combine(path, "Steamapps/Workshop/content/431960");
+                string folder = Path.Combine(path, Main.appContentPath);
                 if (!Directory.Exists(folder))
                 {
                     MessageBox.Show("请确认SteamLibrary目录正确，且壁纸引擎已正确安装", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
